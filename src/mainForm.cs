@@ -489,8 +489,8 @@ namespace wfpfdel
 		//************************************************************
 		void 終了XToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// Application.Exit still raises FormClosed, so the window settings are saved.
-			Application.Exit();
+			// Closing the main form raises FormClosed, so the window settings are saved.
+			Close();
 		}
 		//************************************************************
 		//メニュー・クリック（ヘルプ）

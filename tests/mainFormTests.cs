@@ -71,7 +71,8 @@ namespace wfpfdel.Tests
 		{
 			using (var form = Shown())
 			{
-				Assert.NotNull(form.Icon);
+				// The placeholder icon from the resource is blank.
+				Assert.Equal(0, form.Icon.ToBitmap().GetPixel(8, 8).A);
 				Assert.Equal(new[] { "ファイル(&F)", "設定(&S)", "ヘルプ(&H)" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
 				Assert.Equal("抽出", Find<Button>(form, "button1").Text);
 			}

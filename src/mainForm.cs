@@ -641,10 +641,12 @@ namespace wfpfdel
 			
 			// Values are saved as ints, which matches the (int) casts used when reading them in
 			// mainForm_Load.
-			keyCU.SetValue("width",this.Width);
-			keyCU.SetValue("height",this.Height);
-			keyCU.SetValue("left",this.Left);
-			keyCU.SetValue("top",this.Top);
+			// A minimized window's own bounds are not where it is restored to, so RestoreBounds is saved then.
+			Rectangle rb = (this.WindowState == FormWindowState.Minimized) ? this.RestoreBounds : this.Bounds;
+			keyCU.SetValue("width",rb.Width);
+			keyCU.SetValue("height",rb.Height);
+			keyCU.SetValue("left",rb.Left);
+			keyCU.SetValue("top",rb.Top);
 			keyCU.SetValue("wsize",userD.wsize);
 			keyCU.Close();
 		}
